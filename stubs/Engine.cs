@@ -62,13 +62,23 @@ namespace UnityEngine
 			Call(behaviour, "Awake");
 		}
 
-		/// <summary>Calls a script's message by name, as the engine does; false when it has none.</summary>
+		/// <summary>
+		/// Calls a script's message by name, as the engine does: an exception is logged and the game
+		/// goes on. False when the script has no such message.
+		/// </summary>
 		public static bool Call(MonoBehaviour target, string method, params object[] args)
 		{
 			MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (info == null)
 				return false;
-			info.Invoke(target, args);
+			try
+			{
+				info.Invoke(target, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.Log(e.InnerException);
+			}
 			return true;
 		}
 

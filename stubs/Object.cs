@@ -72,12 +72,22 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return components.OfType<T>().FirstOrDefault(c => !c.destroyed);
+			return GetComponents<T>().FirstOrDefault();
+		}
+
+		public T[] GetComponents<T>() where T : Component
+		{
+			return components.OfType<T>().Where(c => !c.destroyed).ToArray();
 		}
 
 		public T AddComponent<T>() where T : Component, new()
 		{
 			return (T)Attach(new T());
+		}
+
+		public Component AddComponent(System.Type type)
+		{
+			return Attach((Component)System.Activator.CreateInstance(type));
 		}
 
 		internal Component Attach(Component component)
