@@ -237,7 +237,7 @@ public class mission1 : MonoBehaviour
         }
         if (selectionLevel.currentlvl == 6)
         {
-            if (level6zombie[0] == null && level6zombie[1] == null && level6zombie[2] == null && level6zombie[3] == null && level6zombie[4] == null && level6zombie[5] == null && level6zombie[6] == null && level6zombie[7] == null && level1zombie[8] == null)
+            if (level6zombie[0] == null && level6zombie[1] == null && level6zombie[2] == null && level6zombie[3] == null && level6zombie[4] == null && level6zombie[5] == null && level6zombie[6] == null && level6zombie[7] == null && level6zombie[8] == null)
             {
                 winpanel.SetActive(true);
                 gameControls.SetActive(false);

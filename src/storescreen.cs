@@ -36,14 +36,14 @@ public class storescreen : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Opens the store on the sniper page, the last one, with the other weapon pages hidden.
+	/// Opens the store on the shotgun page, the first one, with the other weapon pages hidden.
 	/// </summary>
 	public void storedd(){
-		sniper.SetActive (true);
+		sniper.SetActive (false);
 		m4.SetActive (false);
 		ak47.SetActive (false);
 		storescreened.SetActive (true);
-		shotgun.SetActive (false);
+		shotgun.SetActive (true);
 		if(PlayerPrefs.GetInt("shotgun")==1){
 			buyyshotgun.SetActive (false);
 		}

@@ -35,6 +35,16 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void StoreOpensOnTheShotgunPage()
+	{
+		Start("MainMenu");
+		Do("pref shotgun 1", "click storedd");
+		Assert.True(Shown("shotgun"));
+		Assert.False(Shown("buyyshotgun"));
+		Assert.False(Shown("sniper"));
+	}
+
+	[Fact]
 	public void WalkersPingPongAlongXUntilStopped()
 	{
 		Start("MainMenu");

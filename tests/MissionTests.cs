@@ -8,7 +8,7 @@ using static Host;
 public class MissionTests
 {
 	[Theory]
-	[InlineData("levelpannel", 3, 6, "levelComplete3")]
+	[InlineData("levelpannel", 6, 9, "levelComplete6")]
 	[InlineData("levelpannel2", 4, 4, "mode4")]
 	[InlineData("levelpannel3", 5, 6, "mission3lock5")]
 	[InlineData("levelpannel4", 6, 8, "mission4lock6")]
