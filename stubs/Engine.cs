@@ -57,7 +57,6 @@ namespace UnityEngine
 
 		internal static void Add(MonoBehaviour behaviour)
 		{
-			behaviour.started = false;
 			behaviours.Add(behaviour);
 			Call(behaviour, "Awake");
 		}

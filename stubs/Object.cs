@@ -23,8 +23,6 @@ namespace UnityEngine
 			GameObject copy = new GameObject(source.name + "(Clone)");
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			foreach (Component c in source.components.Where(c => !(c is Transform)))
-				copy.Attach((Component)c.MemberwiseClone());
 			copy.SetActive(source.activeSelf);
 			return copy;
 		}
