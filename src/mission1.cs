@@ -81,17 +81,18 @@ public class mission1 : MonoBehaviour
     void Spawn()
     {
         // Once the player is at zero hit points the lose panel is shown and every repeating invoke
-        // on this component stops, health packs included; the enemy below is still spawned on this
-        // last call.
+        // on this component stops, health packs included; no enemy is spawned on this last call.
         if (FPSPlayer.instance.hitPoints <= 0)
         {
             print("FAILADS");
             if (!isadshow)
             {
+                AdsManager.Instance.ShowHeyzappadd();
                 isadshow = true;
             }
             FPSPlayer.instance.losepanel.SetActive(true);
             CancelInvoke();
+            return;
         }
         // Random.Range with int bounds excludes the upper bound, so the index stays within
         // spawnPoints.
@@ -367,7 +368,6 @@ public class mission1 : MonoBehaviour
         
      
             AdsManager.Instance.ShowUnityAdd();
-        AdsManager.Instance.ShowUnityAdd();
         PlayerPrefs.SetInt("showpoints", 1);
         pausepanel.SetActive(true);
         gameControls.SetActive(false);

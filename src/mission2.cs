@@ -88,10 +88,12 @@ public class mission2 : MonoBehaviour
             print("FAILADS");
             if (!isadshow)
             {
+                AdsManager.Instance.ShowHeyzappadd();
                 isadshow = true;
             }
             FPSPlayer.instance.losepanel.SetActive(true);
             CancelInvoke();
+            return;
         }
         // The int overload of Random.Range excludes the upper bound, keeping the index inside
         // spawnPoints.

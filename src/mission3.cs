@@ -131,8 +131,8 @@ public class mission3 : MonoBehaviour {
 	
 	/// <summary>
 	/// Runs every spawnTime seconds on level 7. On death it shows the loss panel and cancels every
-	/// repeating invoke on this component, including the health pack spawner. The enemy below is
-	/// still spawned on that same call.
+	/// repeating invoke on this component, including the health pack spawner, and spawns no
+	/// enemy on that call.
 	/// </summary>
 	void Spawn()
 	{   
@@ -144,10 +144,12 @@ public class mission3 : MonoBehaviour {
 			
 			if(!isadshow)
 			{
+				AdsManager.Instance.ShowHeyzappadd();
 				isadshow = true;
 			}
 			FPSPlayer.instance.losepanel.SetActive(true);
 			CancelInvoke();
+			return;
 		}
 		
 		// For int arguments Random.Range excludes the upper bound, so every index is valid. An

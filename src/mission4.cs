@@ -123,8 +123,8 @@ public class mission4 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only runs on level 7. On death it cancels both repeating spawners, but the enemy below is
-	/// still spawned once more.
+	/// Only runs on level 7. On death it cancels both repeating spawners and spawns no more
+	/// enemies.
 	/// </summary>
 	void Spawn()
 	{
@@ -138,10 +138,12 @@ public class mission4 : MonoBehaviour {
 			
 			if(!isadshow)
 			{
+				AdsManager.Instance.ShowHeyzappadd();
 				isadshow = true;
 			}
 			FPSPlayer.instance.losepanel.SetActive(true);
 			CancelInvoke();
+			return;
 		}
 		
 		// For int arguments the upper bound is excluded; this throws if spawnPoints is empty.

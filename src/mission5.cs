@@ -135,11 +135,13 @@ public class mission5 : MonoBehaviour
 		if (FPSPlayer.instance.hitPoints <= 0f) {
 			print ("FAILADS");
 			if (!isadshow) {
+				AdsManager.Instance.ShowHeyzappadd ();
 				isadshow = true;
 			}
 			FPSPlayer.instance.losepanel.SetActive (true);
-			// Stops both Spawn and Spawn1, yet the enemy below is still created on this last call.
+			// Stops both Spawn and Spawn1; no enemy is created on this last call.
 			CancelInvoke ();
+			return;
 		}
 		// Random.Range with ints excludes the upper bound, so the index is always a valid spawn
 		// point; an empty array throws.

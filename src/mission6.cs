@@ -110,10 +110,12 @@ public class mission6 : MonoBehaviour {
 		if (FPSPlayer.instance.hitPoints <= 0f) {
 			print ("FAILADS");
 			if (!isadshow) {
+				AdsManager.Instance.ShowHeyzappadd ();
 				isadshow = true;
 			}
 			FPSPlayer.instance.losepanel.SetActive (true);
 			CancelInvoke ();
+			return;
 		}
 		// The upper bound is exclusive for ints, so every index is in range; no spawn points means
 		// an exception.

@@ -62,7 +62,7 @@ public class MissionTests
 		Do("set hitPoints 0", "wait 3");
 		Assert.True(Shown("losepanel"));
 		Do("wait 6");
-		Assert.Equal(3, Spawned("enemy"));
+		Assert.Equal(2, Spawned("enemy"));
 		Assert.Equal(2, Spawned("healthpack"));
 	}
 
