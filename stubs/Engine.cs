@@ -63,13 +63,13 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Calls a script's message by name, as the engine does: an exception is logged and the game
-		/// goes on. False when the script has no such message.
+		/// goes on; a script without that message is skipped.
 		/// </summary>
-		public static bool Call(MonoBehaviour target, string method, params object[] args)
+		public static void Call(MonoBehaviour target, string method, params object[] args)
 		{
 			MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (info == null)
-				return false;
+				return;
 			try
 			{
 				info.Invoke(target, args);
@@ -78,7 +78,6 @@ namespace UnityEngine
 			{
 				Debug.Log(e.InnerException);
 			}
-			return true;
 		}
 
 		internal static void Schedule(MonoBehaviour target, string method, float delay, float repeat)
