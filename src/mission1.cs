@@ -29,7 +29,7 @@ public class mission1 : MonoBehaviour
     void Start()
     {
         isadshow = false;
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         paper.SetActive(true);
         PlayerPrefs.SetInt("showpoints", 0);
         gameControls.SetActive(true);

@@ -31,7 +31,7 @@ public class mission2 : MonoBehaviour
     void Start()
     {
         isadshow = false;
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         paper.SetActive(true);
         PlayerPrefs.SetInt("showpoints", 0);
         gameControls.SetActive(true);

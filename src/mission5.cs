@@ -81,8 +81,7 @@ public class mission5 : MonoBehaviour
 	void Start ()
 	{
 		isadshow = false;
-		// -1 is Unity's SleepTimeout.NeverSleep, keeping the screen on during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		paper.SetActive (true);
 		PlayerPrefs.SetInt ("showpoints", 0);
 

@@ -58,8 +58,7 @@ public class mission6 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		isadshow = false;
-		// -1 keeps the device screen from dimming while playing.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		paper.SetActive (true);
 		PlayerPrefs.SetInt ("showpoints", 0);
 
